@@ -12,6 +12,7 @@ namespace Mibooks
         [STAThread]
         static void Main()
         {
+            log4net.Config.XmlConfigurator.Configure();
             // Visual styles must be enabled before any form is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
