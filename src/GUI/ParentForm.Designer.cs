@@ -30,6 +30,7 @@ namespace Mibooks.GUI
         {
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.accountsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.chartOfAccountsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -45,9 +46,18 @@ namespace Mibooks.GUI
             // 
             // accountsToolStripMenuItem
             // 
+            this.accountsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.chartOfAccountsToolStripMenuItem});
             this.accountsToolStripMenuItem.Name = "accountsToolStripMenuItem";
             this.accountsToolStripMenuItem.Size = new System.Drawing.Size(69, 20);
             this.accountsToolStripMenuItem.Text = "&Accounts";
+            // 
+            // chartOfAccountsToolStripMenuItem
+            // 
+            this.chartOfAccountsToolStripMenuItem.Name = "chartOfAccountsToolStripMenuItem";
+            this.chartOfAccountsToolStripMenuItem.Size = new System.Drawing.Size(230, 22);
+            this.chartOfAccountsToolStripMenuItem.Text = "&Chart of Accounts";
+            this.chartOfAccountsToolStripMenuItem.Click += new System.EventHandler(this.chartOfAccountsToolStripMenuItem_Click);
             // 
             // ParentForm
             // 
@@ -71,5 +81,6 @@ namespace Mibooks.GUI
 
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem accountsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem chartOfAccountsToolStripMenuItem;
     }
 }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Mibooks.App;
+using Mibooks.Domain;
 
 namespace Mibooks.GUI
 {
@@ -13,6 +15,22 @@ namespace Mibooks.GUI
         {
             InitializeComponent();
             this.Text = "Mibooks " + SupportedPackageInfo.getMyVersionInformation();
+        }
+
+        /// <summary>
+        /// The chart of accounts that the Chart of Accounts screen read last; null until then.
+        /// </summary>
+        public IDictionary<string, AccountObject> ChartOfAccounts { get; set; }
+
+        private void showChildForm(Form childForm)
+        {
+            childForm.MdiParent = this;
+            childForm.Show();
+        }
+
+        private void chartOfAccountsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            showChildForm(new ChartOfAccountsForm());
         }
     }
 }
