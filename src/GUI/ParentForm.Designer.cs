@@ -31,6 +31,8 @@ namespace Mibooks.GUI
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.accountsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.chartOfAccountsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.finActionsMappingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.messageDisplayControl1 = new Mibooks.GUI.MessageDisplayControl();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -47,7 +49,8 @@ namespace Mibooks.GUI
             // accountsToolStripMenuItem
             // 
             this.accountsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.chartOfAccountsToolStripMenuItem});
+            this.chartOfAccountsToolStripMenuItem,
+            this.finActionsMappingToolStripMenuItem});
             this.accountsToolStripMenuItem.Name = "accountsToolStripMenuItem";
             this.accountsToolStripMenuItem.Size = new System.Drawing.Size(69, 20);
             this.accountsToolStripMenuItem.Text = "&Accounts";
@@ -59,11 +62,27 @@ namespace Mibooks.GUI
             this.chartOfAccountsToolStripMenuItem.Text = "&Chart of Accounts";
             this.chartOfAccountsToolStripMenuItem.Click += new System.EventHandler(this.chartOfAccountsToolStripMenuItem_Click);
             // 
+            // finActionsMappingToolStripMenuItem
+            // 
+            this.finActionsMappingToolStripMenuItem.Name = "finActionsMappingToolStripMenuItem";
+            this.finActionsMappingToolStripMenuItem.Size = new System.Drawing.Size(230, 22);
+            this.finActionsMappingToolStripMenuItem.Text = "&Financial Action Mappings";
+            this.finActionsMappingToolStripMenuItem.Click += new System.EventHandler(this.finActionsMappingToolStripMenuItem_Click);
+            // 
+            // messageDisplayControl1
+            // 
+            this.messageDisplayControl1.Location = new System.Drawing.Point(0, 24);
+            this.messageDisplayControl1.Name = "messageDisplayControl1";
+            this.messageDisplayControl1.Size = new System.Drawing.Size(10, 10);
+            this.messageDisplayControl1.TabIndex = 1;
+            this.messageDisplayControl1.Visible = false;
+            // 
             // ParentForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 561);
+            this.Controls.Add(this.messageDisplayControl1);
             this.Controls.Add(this.menuStrip1);
             this.IsMdiContainer = true;
             this.MainMenuStrip = this.menuStrip1;
@@ -82,5 +101,7 @@ namespace Mibooks.GUI
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem accountsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem chartOfAccountsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem finActionsMappingToolStripMenuItem;
+        private MessageDisplayControl messageDisplayControl1;
     }
 }

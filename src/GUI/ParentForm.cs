@@ -32,5 +32,15 @@ namespace Mibooks.GUI
         {
             showChildForm(new ChartOfAccountsForm());
         }
+
+        private void finActionsMappingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ChartOfAccounts == null)
+            {
+                messageDisplayControl1.displayErrors(new List<string> { GUIErrors.NO_CHART_OF_ACCOUNTS_READ });
+                return;
+            }
+            showChildForm(new FinActionsMappingForm(ChartOfAccounts));
+        }
     }
 }
