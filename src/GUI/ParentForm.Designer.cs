@@ -32,6 +32,7 @@ namespace Mibooks.GUI
             this.accountsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.chartOfAccountsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.finActionsMappingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportEntriesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.messageDisplayControl1 = new Mibooks.GUI.MessageDisplayControl();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -50,7 +51,8 @@ namespace Mibooks.GUI
             // 
             this.accountsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.chartOfAccountsToolStripMenuItem,
-            this.finActionsMappingToolStripMenuItem});
+            this.finActionsMappingToolStripMenuItem,
+            this.exportEntriesToolStripMenuItem});
             this.accountsToolStripMenuItem.Name = "accountsToolStripMenuItem";
             this.accountsToolStripMenuItem.Size = new System.Drawing.Size(69, 20);
             this.accountsToolStripMenuItem.Text = "&Accounts";
@@ -68,6 +70,13 @@ namespace Mibooks.GUI
             this.finActionsMappingToolStripMenuItem.Size = new System.Drawing.Size(230, 22);
             this.finActionsMappingToolStripMenuItem.Text = "&Financial Action Mappings";
             this.finActionsMappingToolStripMenuItem.Click += new System.EventHandler(this.finActionsMappingToolStripMenuItem_Click);
+            // 
+            // exportEntriesToolStripMenuItem
+            // 
+            this.exportEntriesToolStripMenuItem.Name = "exportEntriesToolStripMenuItem";
+            this.exportEntriesToolStripMenuItem.Size = new System.Drawing.Size(230, 22);
+            this.exportEntriesToolStripMenuItem.Text = "&Export Accounting Entries";
+            this.exportEntriesToolStripMenuItem.Click += new System.EventHandler(this.exportEntriesToolStripMenuItem_Click);
             // 
             // messageDisplayControl1
             // 
@@ -102,6 +111,7 @@ namespace Mibooks.GUI
         private System.Windows.Forms.ToolStripMenuItem accountsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem chartOfAccountsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem finActionsMappingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exportEntriesToolStripMenuItem;
         private MessageDisplayControl messageDisplayControl1;
     }
 }

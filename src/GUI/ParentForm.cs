@@ -42,5 +42,10 @@ namespace Mibooks.GUI
             }
             showChildForm(new FinActionsMappingForm(ChartOfAccounts));
         }
+
+        private void exportEntriesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            showChildForm(new ExportEntriesForm());
+        }
     }
 }
