@@ -169,8 +169,8 @@ namespace Mibooks.Packages
 
         /// <summary>
         /// Builds the account tree. A GROUP with an empty PARENT becomes an account head. Other
-        /// groups hang under their head. A LEDGER goes under its parent group or head, or becomes a
-        /// root itself when it has no parent.
+        /// groups hang under their head or parent group. A LEDGER goes under its parent group or
+        /// head, or becomes a root itself when it has no parent.
         /// </summary>
         private IList<AccountObject> getAccountsAsListItems(XElement accounts)
         {
@@ -197,9 +197,9 @@ namespace Mibooks.Packages
                 // read.
                 name = accountGroup.Attribute(ACCOUNT_NAME_ATTRIBUTE).Value;
                 glCode = name;
-                // Only an empty element counts as top level. A PARENT element holding whitespace
-                // is treated as a group with a whitespace parent name.
-                isTopLevelAccount = accountGroup.Descendants(PARENT_ELEMENT_TAG_NAME).First().IsEmpty;
+                // A PARENT element with no text counts as top level, whether it is self-closing or
+                // not. One holding whitespace is treated as a group with a whitespace parent name.
+                isTopLevelAccount = string.IsNullOrEmpty(accountGroup.Descendants(PARENT_ELEMENT_TAG_NAME).First().Value);
                 if (isTopLevelAccount)
                 {
                     accountType = AccountType.AccountHead;
@@ -249,13 +249,11 @@ namespace Mibooks.Packages
                 }
             }
             //Organize account groups
-            foreach (AccountObject accountGroup in topLevelAccounts)
+            foreach (AccountObject accountGroup in topLevelAccounts.Concat(accountGroups))
             {
                 parent = accountGroup.Name;
                 foreach (AccountObject accountHead in accountGroups)
                 {
-                    // Groups whose parent is another group rather than a head are attached to
-                    // nothing here, so they do not appear in the returned tree.
                     if (accountHead.ParentAccountName.Equals(parent))
                     {
                         accountGroup.addAccount(accountHead);

@@ -36,9 +36,12 @@ namespace Mibooks.Tests
             AccountObject bankAccounts = assets.getAccounts().Single(account => account.Name == "Bank Accounts");
             Assert.Equal(AccountType.AccountGroup, bankAccounts.AccountType);
             Assert.Equal("Current Assets", bankAccounts.ParentAccountName);
-            AccountObject stateBank = bankAccounts.getAccounts().Single();
-            Assert.Equal("State Bank", stateBank.Name);
+            Assert.Equal("Savings Banks,State Bank", Names(bankAccounts.getAccounts()));
+            AccountObject stateBank = bankAccounts.getAccounts().Single(account => account.Name == "State Bank");
             Assert.Equal(AccountType.AccountLedger, stateBank.AccountType);
+            AccountObject savingsBanks = bankAccounts.getAccounts().Single(account => account.Name == "Savings Banks");
+            Assert.Equal(AccountType.AccountGroup, savingsBanks.AccountType);
+            Assert.Equal("Post Office Savings", savingsBanks.getAccounts().Single().Name);
             Assert.Equal("Salaries", accounts["Indirect Expenses"].getAccounts().Single().Name);
         }
 
@@ -65,7 +68,10 @@ namespace Mibooks.Tests
                 heads.Select(head => (string)head.Element("GLAccount").Attribute("Name")));
             XElement assets = heads[0].Element("GLAccount");
             XElement bankAccounts = assets.Elements("GLAccount").Single(account => (string)account.Attribute("Name") == "Bank Accounts");
-            Assert.Equal("State Bank", (string)bankAccounts.Element("GLAccount").Attribute("code"));
+            Assert.Equal(new[] { "Savings Banks", "State Bank" },
+                bankAccounts.Elements("GLAccount").Select(account => (string)account.Attribute("code")).OrderBy(code => code));
+            Assert.Equal("Post Office Savings", (string)bankAccounts.Elements("GLAccount")
+                .Single(account => (string)account.Attribute("code") == "Savings Banks").Element("GLAccount").Attribute("code"));
             Assert.Equal("Member Savings", (string)heads[1].Element("GLAccount").Element("GLAccount").Attribute("Name"));
         }
 
