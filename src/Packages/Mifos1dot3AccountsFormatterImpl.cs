@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml;
@@ -376,9 +377,8 @@ namespace Mibooks.Packages
                 writer.WriteElementString("PostingId", journalEntry.JournalEntryId);
                 writer.WriteElementString("AccountGLCode", journalEntry.AccountGLCode);
                 writer.WriteElementString("DebitOrCredit", journalEntry.DebitOrCredit.ToString());
-                // double.ToString uses the current culture, so the decimal separator depends on
-                // the machine's regional settings.
-                writer.WriteElementString("AmountPosted", journalEntry.Amount.ToString());
+                // Written with a point as the decimal separator, whatever the machine's locale.
+                writer.WriteElementString("AmountPosted", journalEntry.Amount.ToString(CultureInfo.InvariantCulture));
                 writer.WriteElementString("CurrencyCode", journalEntry.CurrencyCode);
                 writer.WriteElementString("PostedOnDate", journalEntry.PostingDate.ToString(dateFormatString));
                 writer.WriteElementString("TransactedOnDate", journalEntry.EffectiveDate.ToString(dateFormatString));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml;
@@ -369,8 +370,7 @@ namespace Mibooks.Packages
         }
         /// <summary>
         /// Debits are negated, e.g. a debit of 150.5 is written as "-150.5" and a credit of 150.5
-        /// as "150.5". double.ToString uses the current culture, so the decimal separator depends
-        /// on the machine's locale.
+        /// as "150.5", with a point whatever the machine's locale.
         /// </summary>
         private string getAmount(JournalEntry journalEntry)
         {
@@ -379,7 +379,7 @@ namespace Mibooks.Packages
             {
                 amount = amount * -1;
             }
-            return amount.ToString();
+            return amount.ToString(CultureInfo.InvariantCulture);
         }
         public void saveChartOfAccounts(IDictionary<string, AccountObject> accountsToSave, string destFilename) { throw new Exception("This operation is not implemented"); }
 

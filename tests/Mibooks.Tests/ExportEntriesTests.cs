@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using Mibooks.App;
 using Mibooks.Data;
@@ -108,10 +110,37 @@ namespace Mibooks.Tests
             Assert.Equal(2, lines.Count);
             XElement debitLine = lines.Single(line => (string)line.Element("LEDGERNAME") == "Loans");
             Assert.Equal("Yes", (string)debitLine.Element("ISDEEMEDPOSITIVE"));
-            Assert.Equal((-150.5).ToString(), (string)debitLine.Element("AMOUNT"));
+            Assert.Equal("-150.5", (string)debitLine.Element("AMOUNT"));
             XElement creditLine = lines.Single(line => (string)line.Element("LEDGERNAME") == "Cash");
             Assert.Equal("No", (string)creditLine.Element("ISDEEMEDPOSITIVE"));
-            Assert.Equal(150.5.ToString(), (string)creditLine.Element("AMOUNT"));
+            Assert.Equal("150.5", (string)creditLine.Element("AMOUNT"));
+        }
+
+        [Theory]
+        [InlineData("Tally 7.2", "AMOUNT")]
+        [InlineData("Mifos 1.3", "AmountPosted")]
+        public void AmountsAreWrittenWithAPointOnAMachineThatUsesACommaForDecimals(string formatterName, string amountTag)
+        {
+            DateTime march5 = new DateTime(1999, 3, 5);
+            LedgerEntry entry = new LedgerEntry("9902", march5, "Disbursal");
+            entry.addJournalEntry(new JournalEntry("99003", "9902", JournalEntryType.Credit, "Cash", 150.5, "INR",
+                march5, march5, "9901", "Loan Officer", "test line"));
+            string destFile = Path.GetTempFileName();
+            CultureInfo machineCulture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                AccountsFormatterRegistry.getAccountsFormatterInstance(formatterName).saveLedgerEntries(
+                    new Dictionary<string, LedgerEntry> { { "9902", entry } }, destFile);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = machineCulture;
+            }
+
+            XElement amount = XDocument.Load(destFile).Descendants(amountTag).Single();
+            File.Delete(destFile);
+            Assert.Equal("150.5", (string)amount);
         }
 
         [Fact]
