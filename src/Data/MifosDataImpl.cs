@@ -183,8 +183,8 @@ namespace Mibooks.Data
             #region Sort out date filters from Input
 
             // Each given date must come with its bound option, or an exception is thrown; a bound
-            // with no date is ignored here.
-            if (queryParameters.ContainsKey(QueryParameterType.FromDate))
+            // with no date is ignored here, and an empty date counts as no date.
+            if (queryParameters.ContainsKey(QueryParameterType.FromDate) && !string.IsNullOrEmpty(queryParameters[QueryParameterType.FromDate]))
             {
                 fromDate = queryParameters[QueryParameterType.FromDate];
                 // The date is parsed using the current culture and then reformatted as yyyyMMdd
@@ -206,7 +206,7 @@ namespace Mibooks.Data
 
             }
 
-            if (queryParameters.ContainsKey(QueryParameterType.ToDate))
+            if (queryParameters.ContainsKey(QueryParameterType.ToDate) && !string.IsNullOrEmpty(queryParameters[QueryParameterType.ToDate]))
             {
                 toDate = queryParameters[QueryParameterType.ToDate];
                 DateTime dateTimeToDate = DateTime.Parse(toDate);

@@ -184,6 +184,20 @@ namespace Mibooks.Tests
         }
 
         [Fact]
+        public void AnEmptyFromDateCountsAsNoFromDate()
+        {
+            var parameters = new Dictionary<QueryParameterType, string> {
+                { QueryParameterType.FromDate, "" },
+                { QueryParameterType.ToDate, "1999-03-05" },
+                { QueryParameterType.ToDateBound, DateComparisonOptions.On.ToString() } };
+            Assert.Empty(DateComparisonUtil.validateQueryDateChoices(parameters));
+
+            DataTable rows = MifosAccountingDataRegistry.getMifosUtility("Mifos 1.3").getDataSet(parameters);
+
+            Assert.Equal(new[] { "9902", "9902" }, rows.Rows.Cast<DataRow>().Select(row => row["FinancialTransactionId"].ToString()));
+        }
+
+        [Fact]
         public void ADateWithoutItsBoundMakesTheQueryThrow()
         {
             var parameters = new Dictionary<QueryParameterType, string> {
