@@ -39,13 +39,13 @@ namespace Mibooks.GUI
         public void displayErrors(IList<string> errors, bool resetDisplay)
         {
             clearErrors(resetDisplay);
-            // An empty error list still shows a blank error box, because setErrors always runs.
             if (errors.Count == 0)
             {
                 if (resetDisplay)
                     clearErrors();
             }
-            setErrors(errors);
+            else
+                setErrors(errors);
         }
         private void setErrors(IList<string> errors)
         {
