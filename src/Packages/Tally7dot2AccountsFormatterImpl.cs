@@ -178,7 +178,6 @@ namespace Mibooks.Packages
             ISet<AccountObject> topLevelAccounts = new HashSet<AccountObject>();
             ISet<AccountObject> accountGroups = new HashSet<AccountObject>();
             ISet<AccountObject> ledgers = new HashSet<AccountObject>();
-            ISet<AccountObject> allLedgerEntriesTemp = new HashSet<AccountObject>();
             // Duplicate group or ledger names make Add throw, so names must be unique within each
             // kind.
             IDictionary<string, string> accountGroupsToParents = new Dictionary<string, string>();
@@ -206,7 +205,6 @@ namespace Mibooks.Packages
                     accountType = AccountType.AccountHead;
                     accountItem = new AccountObject(name, accountType, glCode);
                     topLevelAccounts.Add(accountItem);
-                    allLedgerEntriesTemp.Add(accountItem);
                     continue;
                 }
                 accountType = AccountType.AccountGroup;
@@ -214,7 +212,6 @@ namespace Mibooks.Packages
                 accountItem = new AccountObject(name, accountType, parent, glCode);
                 accountGroups.Add(accountItem);
                 accountGroupsToParents.Add(name, parent);
-                allLedgerEntriesTemp.Add(accountItem);
             }
             IEnumerable<XElement> ledgersXML = from ledger in accounts.Descendants(LEDGER_ELEMENT_TAG_NAME) select ledger;
             foreach (XElement ledger in ledgersXML)
@@ -233,43 +230,42 @@ namespace Mibooks.Packages
                     ledgersToParents.Add(name, parent);
                 }
                 ledgers.Add(accountItem);
-                allLedgerEntriesTemp.Add(accountItem);
             }
 
-            //Organize the account heads
-            foreach (AccountObject accountHead in accountGroups)
+            //Organize the ledgers of account groups
+            foreach (AccountObject accountGroup in accountGroups)
             {
-                parent = accountHead.Name;
-                foreach (AccountObject ledgerEntry in ledgers)
+                parent = accountGroup.Name;
+                foreach (AccountObject ledger in ledgers)
                 {
-                    string ledgerParent = ledgerEntry.ParentAccountName;
+                    string ledgerParent = ledger.ParentAccountName;
                     if (!string.IsNullOrEmpty(ledgerParent) && ledgerParent.Equals(parent))
                     {
-                        accountHead.addAccount(ledgerEntry);
+                        accountGroup.addAccount(ledger);
                     }
                 }
             }
             //Organize account groups
-            foreach (AccountObject accountGroup in topLevelAccounts.Concat(accountGroups))
+            foreach (AccountObject parentAccount in topLevelAccounts.Concat(accountGroups))
             {
-                parent = accountGroup.Name;
-                foreach (AccountObject accountHead in accountGroups)
+                parent = parentAccount.Name;
+                foreach (AccountObject accountGroup in accountGroups)
                 {
-                    if (accountHead.ParentAccountName.Equals(parent))
+                    if (accountGroup.ParentAccountName.Equals(parent))
                     {
-                        accountGroup.addAccount(accountHead);
+                        parentAccount.addAccount(accountGroup);
                     }
                 }
             }
             foreach (AccountObject accountHead in topLevelAccounts)
             {
                 parent = accountHead.Name;
-                foreach (AccountObject ledgerEntry in ledgers)
+                foreach (AccountObject ledger in ledgers)
                 {
-                    string ledgerParent = ledgerEntry.ParentAccountName;
+                    string ledgerParent = ledger.ParentAccountName;
                     if (!string.IsNullOrEmpty(ledgerParent) && ledgerParent.Equals(parent))
                     {
-                        accountHead.addAccount(ledgerEntry);
+                        accountHead.addAccount(ledger);
                     }
                 }
             }
