@@ -19,7 +19,7 @@ namespace Mibooks.App
             {
                 configurationValue = ConfigurationSettings.AppSettings[configurationKey];
             }
-            else throw new Exception(CONFIGURATION_KEY_NOT_FOUND); ;
+            else throw new Exception(CONFIGURATION_KEY_NOT_FOUND);
             return configurationValue;
         }
     }

@@ -91,8 +91,6 @@ namespace Mibooks.Data
         {
             IDictionary<string, LedgerEntry> ledgerEntryMap = new Dictionary<string, LedgerEntry>();
 
-            IList<JournalEntry> journalEntries = new List<JournalEntry>();
-
             HashSet<string> txnIdSet = new HashSet<string>();
 
             LedgerEntry currentLedgerEntry = null;
@@ -123,9 +121,6 @@ namespace Mibooks.Data
                 JournalEntry recreatedJournalEntry = new JournalEntry(postingId, txnId, debitOrCredit,
                     accountGLCode, amount, currencyCode, transactionDate, postingDate,
                     postedByUserId, postedByName, narration);
-
-                // write new journal entries into the list of journal entries
-                journalEntries.Add(recreatedJournalEntry);
 
                 // create a new Ledger Entry object for a new Financial Transaction Id
                 if (txnIdSet.Add(txnId))

@@ -30,7 +30,7 @@ namespace Mibooks.Domain
         public readonly string Name;
         public string GLCode { get; private set; }
 
-        public AccountHead accountHeadType;
+        private AccountHead accountHeadType;
         public AccountHead AccountHeadType { get { return accountHeadType; } private set { accountHeadType = value; } }
 
         /// <summary>
@@ -95,7 +95,6 @@ namespace Mibooks.Domain
                 AccountObject accountObject = (AccountObject)obj;
                 string objectName = accountObject.Name;
                 string objectGLCode = accountObject.GLCode;
-                string objectParentAccountName = accountObject.ParentAccountName;
                 if (objectName.Equals(this.Name) && objectGLCode.Equals(this.GLCode))
                     isEqual = true;
             }

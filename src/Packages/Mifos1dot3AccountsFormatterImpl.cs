@@ -327,9 +327,7 @@ namespace Mibooks.Packages
             string accountName = account.Name;
             string accountCode = account.GLCode;
 
-            string accountElementName = mifosGLAccountElement;
-
-            writer.WriteStartElement(accountElementName);
+            writer.WriteStartElement(mifosGLAccountElement);
             writer.WriteAttributeString(mifosGLCodeAttribute, accountCode);
             writer.WriteAttributeString(mifosGLNameAttribute, accountName);
 
